@@ -343,7 +343,7 @@ namespace Tremol
                                 decimal r = f[i + 1].EndsWith("%") ? amount(f[i + 1].TrimEnd('%')) : -2;
                                 if (r != -1 && (r < 0 || r >= 100))
                                     throw new DeviceError(2);
-                                v[i] = r.ToString("00.00", inv) + "%";
+                                v[i] = r == -1 ? "-1.00%" : r.ToString("00.00", inv) + "%";
                             }
                         vat = v;
                         break;
@@ -378,7 +378,7 @@ namespace Tremol
                         break;
                     }
                 case 'R':
-                    return client(head, f);
+                    return client(head, f, enc.GetString(cmd));
                 case 'N':
                     {
                         if (head != "NR")
@@ -488,7 +488,10 @@ namespace Tremol
             return r.ToArray();
         }
 
-        byte[] client(string head, string[] f)
+        /// <summary>
+        /// RR;{nnnn} reads a client; RP;{nnnn} writes its fields, taken by their widths.
+        /// </summary>
+        byte[] client(string head, string[] f, string cmd)
         {
             int[] widths = { 26, 16, 13, 13, 30, 1 };
             int n = number(f.Length > 1 ? f[1] : "", 1, 1000);
@@ -500,9 +503,13 @@ namespace Tremol
             if (head != "RP")
                 throw new DeviceError(1);
             c = (string[])c.Clone();
-            for (int i = 0; i < widths.Length; i++)
-                if (set(f, i + 2))
-                    c[i] = fix(f[i + 2], widths[i]);
+            string rest = cmd.Substring(Math.Min(cmd.Length, 4 + f[1].Length));
+            for (int i = 0; i < widths.Length && rest.Length > 0; i++)
+            {
+                if (rest[0] != ';')
+                    c[i] = fix(rest, widths[i]);
+                rest = rest.Substring(Math.Min(rest.Length, rest[0] == ';' ? 1 : widths[i] + 1));
+            }
             number(c[5], 0, 3);
             clients[n] = c;
             return new byte[0];

@@ -19,7 +19,7 @@ namespace FPUser.Tests
     {
         static int ports;
         public readonly FormMain main;
-        readonly Queue<KeyValuePair<Func<Form, bool>, Action<Form>>> handlers = new Queue<KeyValuePair<Func<Form, bool>, Action<Form>>>();
+        readonly List<KeyValuePair<Func<Form, bool>, Action<Form>>> handlers = new List<KeyValuePair<Func<Form, bool>, Action<Form>>>();
         readonly List<string> messages = new List<string>();
         Exception failure;
 
@@ -35,22 +35,22 @@ namespace FPUser.Tests
         public FP fp { get { return main.fp; } }
 
         /// <summary>
-        /// The next dialog of type T gets act; it is closed after unless act gave it a result.
+        /// The first dialog of type T gets act; it is closed after unless act gave it a result.
         /// </summary>
         public UI On<T>(Action<T> act) where T : Form
         {
-            handlers.Enqueue(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f is T, f => act((T)f)));
+            handlers.Add(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f is T, f => act((T)f)));
             return this;
         }
 
         /// <summary>
-        /// The next message box: its text is kept, and it is answered OK.
+        /// A message box: its text is kept, and it is answered OK.
         /// </summary>
         public UI OnMessage()
         {
-            handlers.Enqueue(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f.GetType().Name == "MessageBoxForm", f =>
+            handlers.Add(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f.GetType().Name == "MessageBoxForm", f =>
             {
-                messages.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
+                messages.Add(text(f));
                 f.DialogResult = DialogResult.OK;
             }));
             return this;
@@ -69,27 +69,49 @@ namespace FPUser.Tests
 
         public UI Run(Action action)
         {
+            pump(action);
+            if (failure != null)
+                throw new Exception("A dialog failed", failure);
+            Assert.Empty(handlers);
+            return this;
+        }
+
+        /// <summary>
+        /// Runs the action with a timer that answers its modal dialogs; a dialog opened inside a
+        /// handler gets its own timer. A message box that no handler expects fails the test.
+        /// </summary>
+        void pump(Action action)
+        {
             Timer t = new Timer { Interval = 20 };
             t.Tick += delegate
             {
-                if (handlers.Count == 0)
-                    return;
                 Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && x.Modal);
-                if (f == null || !handlers.Peek().Key(f))
+                if (f == null || f.DialogResult != DialogResult.None)
                     return;
-                Action<Form> act = handlers.Dequeue().Value;
-                try { act(f); }
+                int i = handlers.FindIndex(h => h.Key(f));
+                if (i < 0 && f.GetType().Name != "MessageBoxForm")
+                    return;
+                Action<Form> act = x => { throw new Exception("Unexpected message: " + text(x)); };
+                if (i >= 0)
+                {
+                    act = handlers[i].Value;
+                    handlers.RemoveAt(i);
+                }
+                t.Stop();
+                try { pump(() => act(f)); }
                 catch (Exception e) { failure = failure ?? e; }
                 if (f.DialogResult == DialogResult.None)
                     f.Close();
+                t.Start();
             };
             t.Start();
             try { action(); }
             finally { t.Stop(); t.Dispose(); }
-            if (failure != null)
-                throw new Exception("A dialog handler failed", failure);
-            Assert.Empty(handlers);
-            return this;
+        }
+
+        static string text(Form messageBox)
+        {
+            return (string)messageBox.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(messageBox);
         }
 
         /// <summary>
