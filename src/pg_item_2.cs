@@ -184,10 +184,11 @@ namespace FPUser
         [SuppressMessage("Microsoft.Design", "CA1303:Do not pass literals as localized parameters", MessageId = "FPUser.ECRException.#ctor(System.String,System.Exception)")]
         public override void program()
         {
-            // InvariantCulture makes the price decimal separator '.'. With N2, 1234.5 is written
-            // as "1,234.50". user_price[0] sends only the first character of the converter value.
+            // InvariantCulture makes the price decimal separator '.', with no thousands separator:
+            // 1234.5 is written as "1234.50". user_price[0] sends only the first character of the
+            // converter value.
             string cmd = string.Format(CultureInfo.InvariantCulture,
-                "K{0:00000};#@1+$;{1};{2:N2};{3};{4};\r;{5}", number, FP.fix_len(name, 34), price,
+                "K{0:00000};#@1+$;{1};{2:F2};{3};{4};\r;{5}", number, FP.fix_len(name, 34), price,
                 user_price[0],
                 tax_group, single_trans != false ? 1 : 0);
 
@@ -206,11 +207,11 @@ namespace FPUser
             // in this order.
             fp.SendCommand(true, buf);
 
-            fp.SendCommand(true, "K{0:00000};#@2+$;{1:N3};{2}", number, in_stock, qty_mode[0]);
+            fp.SendCommand(true, "K{0:00000};#@2+$;{1:F3};{2}", number, in_stock, qty_mode[0]);
             string _barcode = barcode;
-            // Unlike read(), an empty barcode is sent as thirteen zeros. A barcode longer than 13
+            // An empty barcode is sent as thirteen spaces, which clear it. A barcode longer than 13
             // characters is sent unchanged, because {1,-13} only pads.
-            if (_barcode.Length < 13) {
+            if (_barcode.Length > 0 && _barcode.Length < 13) {
                 _barcode = _barcode.PadLeft(13, '0');
             }
             fp.SendCommand(true, "K{0:00000};#@3+$;{1,-13}", number, _barcode);
