@@ -39,8 +39,38 @@ namespace FPUser.Tests
         /// </summary>
         public UI On<T>(Action<T> act) where T : Form
         {
-            handlers.Add(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f is T, f => act((T)f)));
+            return When(f => f is T, f => act((T)f));
+        }
+
+        public UI When(Func<Form, bool> match, Action<Form> act)
+        {
+            handlers.Add(new KeyValuePair<Func<Form, bool>, Action<Form>>(match, act));
             return this;
+        }
+
+        /// <summary>
+        /// A file dialog: saves or opens the path, or is cancelled when it is null.
+        /// </summary>
+        public UI OnFile(string path)
+        {
+            return When(f => f.GetType().Name == "DialogForm", f =>
+            {
+                if (path != null)
+                    f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = path;
+                f.Controls.OfType<Button>().Single(b => b.Text == (path == null ? "Cancel" : "Save")).PerformClick();
+            });
+        }
+
+        /// <summary>
+        /// Sets a check box or radio button of a form, found by its name.
+        /// </summary>
+        public static void Check(Control form, string name, bool on = true)
+        {
+            Control c = form.Controls.Find(name, true).Single();
+            if (c is CheckBox)
+                ((CheckBox)c).Checked = on;
+            else
+                ((RadioButton)c).Checked = on;
         }
 
         /// <summary>
@@ -48,12 +78,11 @@ namespace FPUser.Tests
         /// </summary>
         public UI OnMessage()
         {
-            handlers.Add(new KeyValuePair<Func<Form, bool>, Action<Form>>(f => f.GetType().Name == "MessageBoxForm", f =>
+            return When(f => f.GetType().Name == "MessageBoxForm", f =>
             {
                 messages.Add(text(f));
                 f.DialogResult = DialogResult.OK;
-            }));
-            return this;
+            });
         }
 
         public List<string> Messages { get { return messages; } }
