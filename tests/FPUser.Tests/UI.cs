@@ -21,6 +21,7 @@ namespace FPUser.Tests
         public readonly FormMain main;
         readonly List<KeyValuePair<Func<Form, bool>, Action<Form>>> handlers = new List<KeyValuePair<Func<Form, bool>, Action<Form>>>();
         readonly List<string> messages = new List<string>();
+        readonly HashSet<Form> handling = new HashSet<Form>();
         Exception failure;
 
         public UI(string kind = "fp")
@@ -107,7 +108,7 @@ namespace FPUser.Tests
 
         /// <summary>
         /// Runs the action with a timer that answers its modal dialogs; a dialog opened inside a
-        /// handler gets its own timer. A message box that no handler expects fails the test.
+        /// handler gets its own timer. A dialog that no handler expects fails the test.
         /// </summary>
         void pump(Action action)
         {
@@ -115,20 +116,20 @@ namespace FPUser.Tests
             t.Tick += delegate
             {
                 Form f = Application.OpenForms.Cast<Form>().LastOrDefault(x => x.Visible && x.Modal);
-                if (f == null || f.DialogResult != DialogResult.None)
+                if (f == null || f.DialogResult != DialogResult.None || handling.Contains(f))
                     return;
                 int i = handlers.FindIndex(h => h.Key(f));
-                if (i < 0 && f.GetType().Name != "MessageBoxForm")
-                    return;
-                Action<Form> act = x => { throw new Exception("Unexpected message: " + text(x)); };
+                Action<Form> act = x => { throw new Exception("Unexpected dialog: " + (x.GetType().Name == "MessageBoxForm" ? text(x) : x.Text)); };
                 if (i >= 0)
                 {
                     act = handlers[i].Value;
                     handlers.RemoveAt(i);
                 }
                 t.Stop();
+                handling.Add(f);
                 try { pump(() => act(f)); }
                 catch (Exception e) { failure = failure ?? e; }
+                handling.Remove(f);
                 if (f.DialogResult == DialogResult.None)
                     f.Close();
                 t.Start();
