@@ -45,19 +45,21 @@ namespace FPUser.Tests
         [Fact]
         public void Department_table_saves_a_file_that_it_opens_and_writes_to_the_register()
         {
-            string file = Path.GetTempFileName();
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
             using (UI ui = new UI("ecr"))
             {
-                ui.On<FormGrid>(g =>
+                ui.OnFile(file).OnFile(file).On<FormGrid>(g =>
                 {
-                    g.read_all();
+                    UI.Button(g, "Прочитане от ФУ").PerformClick();
                     Assert.Equal(NumberConverter.limit + 1, g.lines().Length);
                     Assert.StartsWith("1\tХрани\tБ\t20.000\t36.00\t3\t", g.lines()[1]);
                     g.grid.Rows[6].Cells["dept_name"].Value = "Вестници";
-                    File.WriteAllLines(file, g.lines());
+                    UI.Button(g, "Запис във файл").PerformClick();
+                    Assert.Equal(g.lines(), File.ReadAllLines(file));
                     g.fill(new string[0]);
-                    g.fill(File.ReadAllLines(file));
-                    g.program_all();
+                    UI.Button(g, "Отваряне на файл").PerformClick();
+                    Assert.Equal("6\tВестници", string.Join("\t", g.lines()[6].Split('\t').Take(2)));
+                    UI.Button(g, "Запис в ФУ").PerformClick();
                 }).Click("Таблица департаменти");
                 ui.Page<pg_subgroup_2>("Департаменти", (p, f) =>
                 {

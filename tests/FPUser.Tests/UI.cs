@@ -58,7 +58,7 @@ namespace FPUser.Tests
             {
                 if (path != null)
                     f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = path;
-                f.Controls.OfType<Button>().Single(b => b.Text == (path == null ? "Cancel" : "Save")).PerformClick();
+                f.Controls.OfType<Button>().Single(b => path == null ? b.Text == "Cancel" : b.Text == "Save" || b.Text == "Open").PerformClick();
             });
         }
 
@@ -93,8 +93,12 @@ namespace FPUser.Tests
         /// </summary>
         public UI Click(string job)
         {
-            Button b = main.panelJobs.Controls.OfType<Button>().Single(x => x.Text == job);
-            return Run(b.PerformClick);
+            return Run(Button(main, job).PerformClick);
+        }
+
+        public static Button Button(Control form, string text)
+        {
+            return form.Controls.OfType<Control>().SelectMany(c => c.Controls.OfType<Button>()).Concat(form.Controls.OfType<Button>()).Single(x => x.Text == text);
         }
 
         public UI Run(Action action)
