@@ -93,6 +93,7 @@ namespace Tremol
         static readonly string[] kinds = { "ФИСКАЛЕН БОН", "ФАКТУРА", "СТОРНО", "КРЕДИТНО ИЗВЕСТИЕ",
             "СЛУЖЕБНО ВЪВЕДЕНИ", "СЛУЖЕБНО ИЗВЕДЕНИ", "ДУБЛИКАТ", "Z ОТЧЕТ", "X ОТЧЕТ", "ДРУГ ОТЧЕТ", "ОТЧЕТ НА ФП" };
         const int Z = 7, X = 8;
+        const string serial = "ZK100001", fm = "50100001";
         static readonly CultureInfo inv = CultureInfo.InvariantCulture;
         readonly Encoding enc = Encoding.GetEncoding(1251);
         readonly string kind;
@@ -161,12 +162,16 @@ namespace Tremol
 
         DateTime now { get { return DateTime.Now + clock; } }
 
+        string version { get { return "1.00-" + kind; } }
+
+        static string stamp(DateTime t) { return t.ToString("dd-MM-yyyy HH:mm", inv); }
+
         Doc add_doc(int k, DateTime time, decimal total, List<string> lines)
         {
             Doc d = new Doc { no = journal.Count + 1, kind = k, time = time, total = total, z = z_number + 1, lines = lines };
             if (d.lines == null)
                 d.lines = new List<string> { string.Format("{0} № {1:000000}", kinds[k], d.no),
-                    d.time.ToString("dd-MM-yyyy HH:mm", inv), string.Format(inv, "ОБЩА СУМА {0:0.00}", total) };
+                    stamp(d.time), string.Format(inv, "ОБЩА СУМА {0:0.00}", total) };
             journal.Add(d);
             if (k == Z)
                 z_number++;
@@ -248,7 +253,7 @@ namespace Tremol
             switch (head.Length > 0 ? head[0] : ' ')
             {
                 case 'I':
-                    return reply("ZK100001", "50100001", "201234567", "1.00-" + kind, ecr ? "1" : "0", kind == "old" ? "1" : "0");
+                    return reply(serial, fm, "201234567", version, ecr ? "1" : "0", kind == "old" ? "1" : "0");
                 case 'k':
                     return read_article(arg, f);
                 case 'K':
@@ -261,7 +266,7 @@ namespace Tremol
                             throw new DeviceError(2);
                         return reply(arg, "\"", d.name, d.tax.ToString(), d.price.ToString("0.00", inv), (d.free_price | (d.single ? 4 : 0)).ToString(),
                             d.turnover.ToString("0.00", inv), d.qty.ToString("0.000", inv), d.refund.ToString("0.00", inv),
-                            d.refund_qty.ToString("0.000", inv), d.z_no, d.z_date.ToString("dd-MM-yyyy HH:mm", inv));
+                            d.refund_qty.ToString("0.000", inv), d.z_no, stamp(d.z_date));
                     }
                 case 'G':
                     {
@@ -385,8 +390,8 @@ namespace Tremol
                             throw new DeviceError(1);
                         Doc last = journal.LastOrDefault(d => d.sent && d.kind < 6);
                         Doc first = journal.FirstOrDefault(d => !d.sent && d.kind < 6);
-                        List<object> r = new List<object> { last == null ? "0" : last.no.ToString(), last == null ? "0" : last.time.ToString("dd-MM-yyyy HH:mm", inv),
-                            first == null ? "0" : first.no.ToString(), first == null ? "0" : first.time.ToString("dd-MM-yyyy HH:mm", inv) };
+                        List<object> r = new List<object> { last == null ? "0" : last.no.ToString(), last == null ? "0" : stamp(last.time),
+                            first == null ? "0" : first.no.ToString(), first == null ? "0" : stamp(first.time) };
                         if (first != null)
                             r.Add("Няма връзка със сървъра");
                         return reply(r.ToArray());
@@ -395,7 +400,7 @@ namespace Tremol
                     display[number(arg, 1, 2) - 1] = fix(f.Length > 1 ? f[1] : "", 20);
                     break;
                 case '?':
-                    output("printer", new[] { "ДИАГНОСТИКА", "ФУ ZK100001", "ФП 50100001", "ВЕРСИЯ 1.00-" + kind, now.ToString("dd-MM-yyyy HH:mm", inv) });
+                    output("printer", new[] { "ДИАГНОСТИКА", "ФУ " + serial, "ФП " + fm, "ВЕРСИЯ " + version, stamp(now) });
                     break;
                 case '|':
                     return read_journal(head, f);
@@ -418,7 +423,7 @@ namespace Tremol
                 throw new DeviceError(2);
             return reply(arg, "\"", a.name, a.price.ToString("0.00", inv), (byte)(0x80 | a.free_price | a.qty_mode << 2 | (a.single ? 16 : 0)),
                 a.tax.ToString(), (byte)(0x80 | a.dept), a.turnover.ToString("0.00", inv), a.qty.ToString("0.000", inv),
-                a.refund.ToString("0.00", inv), a.refund_qty.ToString("0.000", inv), a.z_no, a.z_date.ToString("dd-MM-yyyy HH:mm", inv),
+                a.refund.ToString("0.00", inv), a.refund_qty.ToString("0.000", inv), a.z_no, stamp(a.z_date),
                 a.stock.ToString("0.000", inv), fix(a.barcode, 13));
         }
 
@@ -585,7 +590,7 @@ namespace Tremol
                 throw new DeviceError(3);
             decimal total = depts.Sum(d => d.turnover);
             List<string> lines = new List<string> { z ? string.Format("Z ОТЧЕТ № {0:0000}", z_number + 1) : "X ОТЧЕТ",
-                now.ToString("dd-MM-yyyy HH:mm", inv), "ОПЕРАТОР " + op + " " + ops[op, 0] };
+                stamp(now), "ОПЕРАТОР " + op + " " + ops[op, 0] };
             for (int i = 0; i < depts.Length; i++)
                 if (depts[i].turnover != 0)
                     lines.Add(string.Format(inv, "{0,2} {1} {2:0.00}", i, depts[i].name.Trim(), depts[i].turnover));
