@@ -29,9 +29,7 @@ namespace FPUser
             saveFileDialog1 = new SaveFileDialog();
             openFileDialog1.Filter = saveFileDialog1.Filter = "Текстови файлове|*.txt|Всички файлове|*.*";
             saveFileDialog1.DefaultExt = "txt";
-            FlowLayoutPanel buttons = new FlowLayoutPanel();
-            buttons.Dock = DockStyle.Bottom;
-            buttons.Height = 40;
+            FlowLayoutPanel buttons = FormPG.button_bar();
             FormPG.add_button(buttons, "Прочитане от ФУ", delegate { read_all(); });
             FormPG.add_button(buttons, "Запис в ФУ", delegate { program_all(); });
             FormPG.add_button(buttons, "Отваряне на файл", delegate
@@ -113,7 +111,7 @@ namespace FPUser
             }
             catch (Exception exc)
             {
-                MessageBox.Show(this, exc.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                FormPG.show_error(this, exc);
             }
             finally
             {

@@ -74,11 +74,6 @@ namespace FPUser
             panelJobs.Controls.Add(b);
         }
 
-        private void error(Exception exc)
-        {
-            MessageBox.Show(this, exc.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
-        }
-
         private void buttonConnect_Click(object sender, EventArgs e)
         {
             try
@@ -98,7 +93,7 @@ namespace FPUser
             }
             catch (Exception exc)
             {
-                error(exc);
+                FormPG.show_error(this, exc);
             }
         }
 
@@ -138,7 +133,7 @@ namespace FPUser
                 }
                 catch (Exception exc)
                 {
-                    error(exc);
+                    FormPG.show_error(this, exc);
                 }
             }
         }
@@ -151,17 +146,10 @@ namespace FPUser
             rapo_options o = new rapo_options();
             using (Form f = new Form())
             {
-                PropertyGrid grid = new PropertyGrid();
-                grid.Dock = DockStyle.Fill;
-                grid.ToolbarVisible = false;
-                grid.PropertySort = PropertySort.Categorized;
-                grid.SelectedObject = o;
-                FlowLayoutPanel buttons = new FlowLayoutPanel();
-                buttons.Dock = DockStyle.Bottom;
-                buttons.Height = 40;
+                FlowLayoutPanel buttons = FormPG.button_bar();
                 f.AcceptButton = FormPG.add_button(buttons, "OK", delegate { f.DialogResult = DialogResult.OK; });
                 f.CancelButton = FormPG.add_button(buttons, "Отказ", delegate { f.DialogResult = DialogResult.Cancel; });
-                f.Controls.Add(grid);
+                f.Controls.Add(FormPG.property_grid(o));
                 f.Controls.Add(buttons);
                 f.ClientSize = new System.Drawing.Size(360, 260);
                 f.StartPosition = FormStartPosition.CenterParent;
@@ -176,7 +164,7 @@ namespace FPUser
             }
             catch (Exception exc)
             {
-                error(exc);
+                FormPG.show_error(this, exc);
             }
         }
     }

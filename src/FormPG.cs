@@ -17,14 +17,8 @@ namespace FPUser
         public FormPG(pg_base page)
         {
             this.page = page;
-            propertyGrid1 = new PropertyGrid();
-            propertyGrid1.Dock = DockStyle.Fill;
-            propertyGrid1.ToolbarVisible = false;
-            propertyGrid1.PropertySort = PropertySort.Categorized;
-            propertyGrid1.SelectedObject = page;
-            FlowLayoutPanel buttons = new FlowLayoutPanel();
-            buttons.Dock = DockStyle.Bottom;
-            buttons.Height = 40;
+            propertyGrid1 = property_grid(page);
+            FlowLayoutPanel buttons = button_bar();
             buttonRead = add_button(buttons, "Прочитане", delegate { run(page.read); });
             buttonSet = add_button(buttons, "Запис", delegate { run(page.program); });
             buttonClose = add_button(buttons, "Изход", delegate { Close(); });
@@ -40,6 +34,29 @@ namespace FPUser
                 if (page.auto_read)
                     run(page.read);
             };
+        }
+
+        internal static PropertyGrid property_grid(object selected)
+        {
+            PropertyGrid grid = new PropertyGrid();
+            grid.Dock = DockStyle.Fill;
+            grid.ToolbarVisible = false;
+            grid.PropertySort = PropertySort.Categorized;
+            grid.SelectedObject = selected;
+            return grid;
+        }
+
+        internal static FlowLayoutPanel button_bar()
+        {
+            FlowLayoutPanel buttons = new FlowLayoutPanel();
+            buttons.Dock = DockStyle.Bottom;
+            buttons.Height = 40;
+            return buttons;
+        }
+
+        internal static void show_error(Form form, Exception exc)
+        {
+            MessageBox.Show(form, exc.Message, form.Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
         internal static Button add_button(Control parent, string text, EventHandler click)
@@ -63,7 +80,7 @@ namespace FPUser
             }
             catch (Exception exc)
             {
-                MessageBox.Show(this, exc.Message, Text, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                show_error(this, exc);
             }
             propertyGrid1.Refresh();
         }
