@@ -547,12 +547,16 @@ namespace Tremol
 
         byte[] read_journal(string head, string[] f)
         {
-            if (head == "|J8")
-                return reply(string.Join("", range(f, 1).Select(d => string.Format(inv, "{0};{1:ddMMyyHHmmss};{2};{3:0.00}\r\n", d.no, d.time, d.kind, d.total))));
             if (head.Length != 3 || (head[1] != 'j' && head[1] != 'J'))
                 throw new DeviceError(1);
             IEnumerable<string> lines;
-            if (head[1] == 'J')
+            char out_to = head[2];
+            if (head == "|J8")
+            {
+                lines = range(f, 1).Select(d => string.Format(inv, "{0};{1:ddMMyyHHmmss};{2};{3:0.00}", d.no, d.time, d.kind, d.total));
+                out_to = '0';
+            }
+            else if (head[1] == 'J')
                 lines = range(f, 1).SelectMany(d => d.lines);
             else
             {
@@ -564,7 +568,6 @@ namespace Tremol
                     ? docs.Select(d => string.Format(inv, "{0},{1:dd.MM.yyyy HH:mm:ss},{2},{3:0.00}", d.no, d.time, kinds[d.kind], d.total))
                     : docs.SelectMany(d => d.lines);
             }
-            char out_to = head[2];
             if (out_to == '0')
                 return reply(string.Join("", lines.Select(l => l + "\r\n")));
             if (out_to == '1')
