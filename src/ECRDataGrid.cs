@@ -46,6 +46,7 @@ public class ECRDataGrid : DataGridView
 				RowHeadersWidth-10,
 				textSize.Height);
 			e.Graphics.DrawString((e.RowIndex + offset).ToString(), this.DefaultCellStyle.Font, b, drawRect, drawFormat);
+			drawFormat.Dispose();
 		}
 		base.OnRowPostPaint(e);
 	}

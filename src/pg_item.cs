@@ -90,6 +90,7 @@ public class pg_item : pg_base
 	{
 		number = 1;
 		name = "";
+		barcode = "";
 		tax_group= 'Б';
 	}
 

@@ -16,6 +16,7 @@ namespace FPUser
         {
             number = 1;
             name = "";
+            barcode = "";
             tax_group = 'Б';
             user_price = UserPriceConverter.Values[1];
             qty_mode = QtyModeConverter.Values[0];

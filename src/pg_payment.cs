@@ -92,8 +92,9 @@ namespace FPUser
         public override void program()
         {
             // A missing rate is sent as 0, with four integer and five fraction digits, e.g.
-            // 1.95583 becomes "0001.95583".
-            fp.SendCommand(true, "D{0};{1};{2:0000.00000};{3}", number, fix(name, 10), rate == null ? 0m : rate.Value, (char)(code.GetHashCode() + '0'));
+            // 1.95583 becomes "0001.95583". No code is sent as the byte 255, which read() takes as none.
+            fp.SendCommand(true, "D{0};{1};{2:0000.00000};{3}", number, fix(name, 10), rate == null ? 0m : rate.Value,
+                code == null ? fp.TextEncoding.GetChars(new byte[] { 255 })[0] : (char)(code.GetHashCode() + '0'));
         }
         
         public override string title() { return "Програмиране на видове плащания"; }

@@ -31,8 +31,8 @@ namespace FPUser
 
         private string parse_rate(string s)
         {
-            // A blank field marks the group as unused.
-            if (s.Trim().Length == 0) return "-1.00%";
+            // A blank or never-read field marks the group as unused.
+            if (string.IsNullOrWhiteSpace(s)) return "-1.00%";
             decimal res;
             // pri Тремол отнася само точка! 
             if (!Decimal.TryParse(s.Replace(",", ".").Replace("%", ""), System.Globalization.NumberStyles.Any, CultureInfo.InvariantCulture, out res))

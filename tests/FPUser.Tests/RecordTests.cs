@@ -22,6 +22,9 @@ namespace FPUser.Tests
                     p._number = "4";
                     f.buttonRead.PerformClick();
                     Assert.Equal(new object[] { "Валута", 1.95583m, null }, new object[] { p.name, p.rate, p.code });
+                    f.buttonSet.PerformClick();
+                    f.buttonRead.PerformClick();
+                    Assert.Null(p.code);
                     p.name = "Евро";
                     p.rate = 2.5m;
                     p.code = _pay_code.Банка;
@@ -91,6 +94,8 @@ namespace FPUser.Tests
                     f.buttonRead.PerformClick();
                 });
                 Assert.Equal(new FPException(2).Message, ui.Messages.Single());
+                new pg_item { fp = ui.fp, _number = "7", name = "Мляко" }.program();
+                Assert.Equal("Мляко", ui.fp.GetArticleInfo(7).Name);
             }
         }
 
@@ -124,6 +129,8 @@ namespace FPUser.Tests
                 ui.fp.SendCommandGetArray(new int[] { -1, 1, 34, -1, 1, 1, 1 }, "k00001;\"");
                 Assert.Equal(0x80 | 2 | 1 << 2 | 1 << 4, ui.fp.last_response_raw[ui.fp.last_response_array_offset[4]]);
                 Assert.Equal(0x80 | 45, ui.fp.last_response_raw[ui.fp.last_response_array_offset[6]]);
+                new pg_item_2 { fp = ui.fp, _number = "7", name = "Мляко" }.program();
+                Assert.Equal("Мляко", ui.fp.GetArticleInfo(7).Name);
             }
         }
 
