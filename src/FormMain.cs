@@ -13,7 +13,7 @@ namespace FPUser
         public TextBox textBoxPort;
         public Button buttonConnect;
         public PropertyGrid propertyGridStatus;
-        public FlowLayoutPanel panelJobs;
+        public FlowLayoutPanel panelButtons;
 
         public FormMain()
         {
@@ -32,32 +32,32 @@ namespace FPUser
             propertyGridStatus.PropertySort = PropertySort.Categorized;
             propertyGridStatus.HelpVisible = false;
             propertyGridStatus.SetBounds(12, 45, 420, 140);
-            panelJobs = new FlowLayoutPanel();
-            panelJobs.SetBounds(12, 195, 420, 320);
+            panelButtons = new FlowLayoutPanel();
+            panelButtons.SetBounds(12, 195, 420, 320);
 
-            add_job("Настройки на ФУ", delegate { show_page(new pg_param()); });
-            add_job("Дата и час", delegate { show_page(new pg_time()); });
-            add_job("Данъчни групи", delegate { show_page(new pg_vat_rate()); });
-            add_job("Оператори", delegate { show_page(new pg_oper()); });
-            add_job("Външен дисплей", delegate { show_page(new pg_ext_display()); });
-            add_job("Клиенти", delegate { show_page(new pg_client()); });
-            add_job("Директна команда", delegate { show_page(new pg_direct()); });
-            add_job("Номера на фактури", delegate { show_page(new pg_invoice()); });
-            add_job("Връзка с НАП", delegate { show_page(new pg_nap()); });
-            add_job("Видове плащания", delegate { show_page(Program.bus_ecr ? (pg_base)new pg_payment_2() : new pg_payment()); });
-            add_job("Артикули", delegate { show_page(Program.bus_ecr ? (pg_base)new pg_item_2() : new pg_item()); });
-            add_job("Департаменти", delegate { show_page(Program.bus_ecr ? (pg_base)new pg_subgroup_2() : new pg_subgroup()); });
-            add_job("Таблица артикули", delegate { show_grid(Program.bus_ecr ? (pg_base)new pg_item_2() : new pg_item()); });
-            add_job("Таблица департаменти", delegate { show_grid(Program.bus_ecr ? (pg_base)new pg_subgroup_2() : new pg_subgroup()); });
-            add_job("Отчет на КЛЕН", delegate { get_ej(); });
-            add_job("X отчет", delegate { daily_report('X'); });
-            add_job("Z отчет", delegate { daily_report('Z'); });
+            add_button("Настройки на ФУ", delegate { show_page(new pg_param()); });
+            add_button("Дата и час", delegate { show_page(new pg_time()); });
+            add_button("Данъчни групи", delegate { show_page(new pg_vat_rate()); });
+            add_button("Оператори", delegate { show_page(new pg_oper()); });
+            add_button("Външен дисплей", delegate { show_page(new pg_ext_display()); });
+            add_button("Клиенти", delegate { show_page(new pg_client()); });
+            add_button("Директна команда", delegate { show_page(new pg_direct()); });
+            add_button("Номера на фактури", delegate { show_page(new pg_invoice()); });
+            add_button("Връзка с НАП", delegate { show_page(new pg_nap()); });
+            add_button("Видове плащания", delegate { show_page(Program.bus_ecr ? (pg_base)new pg_payment_2() : new pg_payment()); });
+            add_button("Артикули", delegate { show_page(Program.bus_ecr ? (pg_base)new pg_item_2() : new pg_item()); });
+            add_button("Департаменти", delegate { show_page(Program.bus_ecr ? (pg_base)new pg_subgroup_2() : new pg_subgroup()); });
+            add_button("Таблица артикули", delegate { show_grid(Program.bus_ecr ? (pg_base)new pg_item_2() : new pg_item()); });
+            add_button("Таблица департаменти", delegate { show_grid(Program.bus_ecr ? (pg_base)new pg_subgroup_2() : new pg_subgroup()); });
+            add_button("Отчет на КЛЕН", delegate { get_ej(); });
+            add_button("X отчет", delegate { daily_report('X'); });
+            add_button("Z отчет", delegate { daily_report('Z'); });
 
             Controls.Add(label);
             Controls.Add(textBoxPort);
             Controls.Add(buttonConnect);
             Controls.Add(propertyGridStatus);
-            Controls.Add(panelJobs);
+            Controls.Add(panelButtons);
             ClientSize = new System.Drawing.Size(444, 527);
             FormBorderStyle = FormBorderStyle.FixedSingle;
             MaximizeBox = false;
@@ -65,13 +65,13 @@ namespace FPUser
             Text = "Фискално устройство";
         }
 
-        private void add_job(string text, EventHandler click)
+        private void add_button(string text, EventHandler click)
         {
             Button b = new Button();
             b.Text = text;
             b.Size = new System.Drawing.Size(200, 28);
             b.Click += click;
-            panelJobs.Controls.Add(b);
+            panelButtons.Controls.Add(b);
         }
 
         private void buttonConnect_Click(object sender, EventArgs e)

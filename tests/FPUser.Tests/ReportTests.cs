@@ -15,13 +15,13 @@ namespace FPUser.Tests
         /// <summary>
         /// Answers the options dialog with OK and returns what was printed.
         /// </summary>
-        static string[] Report(UI ui, string job, Action<rapo_options> options)
+        static string[] Report(UI ui, string text, Action<rapo_options> options)
         {
             return PageTests.Output(() => ui.When(f => f.Controls.OfType<PropertyGrid>().Any(g => g.SelectedObject is rapo_options), f =>
             {
                 options((rapo_options)f.Controls.OfType<PropertyGrid>().Single().SelectedObject);
                 f.AcceptButton.PerformClick();
-            }).OnMessage().Click(job));
+            }).OnMessage().Click(text));
         }
 
         [Fact]

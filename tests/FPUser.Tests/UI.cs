@@ -89,11 +89,11 @@ namespace FPUser.Tests
         public List<string> Messages { get { return messages; } }
 
         /// <summary>
-        /// Clicks a job button of the main window and answers the dialogs that follow.
+        /// Clicks a button of the main window and answers the dialogs that follow.
         /// </summary>
-        public UI Click(string job)
+        public UI Click(string text)
         {
-            return Run(Button(main, job).PerformClick);
+            return Run(Button(main, text).PerformClick);
         }
 
         public static Button Button(Control form, string text)
@@ -149,12 +149,12 @@ namespace FPUser.Tests
         }
 
         /// <summary>
-        /// Opens a page as its job button does, and runs act on its form: read and write with the
+        /// Opens a page as its button does, and runs act on its form: read and write with the
         /// form's buttons.
         /// </summary>
-        public UI Page<P>(string job, Action<P, FormPG> act) where P : pg_base
+        public UI Page<P>(string text, Action<P, FormPG> act) where P : pg_base
         {
-            return On<FormPG>(f => act((P)f.page, f)).Click(job);
+            return On<FormPG>(f => act((P)f.page, f)).Click(text);
         }
 
         public void Dispose()
