@@ -111,7 +111,7 @@ namespace FPUser
 
         public override void read()
         {
-            Tremol.FP.ArticleInfo r = fp.GetSubgroupInfo (number);
+            FP.ArticleInfo r = fp.GetSubgroupInfo (number);
             name = r.Name;
             tax_group = r.TaxGroup;
             turnover = r.Turnover;
@@ -131,7 +131,7 @@ namespace FPUser
             // one reaches 100 percent.
             for (Int32 i = 0; i < count + 1; i++)
             {
-                Tremol.FP.ArticleInfo ai = fp.GetSubgroupInfo(i);
+                FP.ArticleInfo ai = fp.GetSubgroupInfo(i);
                 // The break flag is checked after the device read, so one extra query can still
                 // happen after the user stops.
                 if (parent.f_break)
@@ -160,13 +160,11 @@ namespace FPUser
         }
         public override void program_all(FormProgress parent, String[] str)
         {
-            Int32 count = str.Length;
+            Int32 lines = str.Length;
             // Stops at whichever is shorter, the input lines or the count + 1 departments.
-            for (Int32 i = 0; i < this.count + 1 && i < count; i++)
+            for (Int32 i = 0; i < count + 1 && i < lines; i++)
             {
                 String[] val = str[i].Split('\t');
-                Tremol.FP.ArticleInfo st = new Tremol.FP.ArticleInfo();
-                
                 Int32 j = Int32.Parse(val[0]);
                 // Line 0 is skipped when importing; only departments numbered above 0 are written.
                 if (j > 0)
@@ -174,7 +172,7 @@ namespace FPUser
                     // A tax group that is not exactly one character is sent as '0'.
                     fp.SetSubgroupInfo(j, val[1], (val[2].Length == 1) ? val[2][0] : '0');
                 }
-                parent.progressBar1.Value = (i * 100) / this.count;
+                parent.progressBar1.Value = (i * 100) / count;
                 Application.DoEvents();
                 if (parent.f_break)
                 {

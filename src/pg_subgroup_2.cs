@@ -174,17 +174,17 @@ namespace FPUser
             {
                 name = s[2].TrimEnd(' ');
                 tax_group = s[3][0];
-                price = Tremol.FP.s2d(s[4]);
+                price = FP.s2d(s[4]);
                 int l = int.Parse(s[5]);
                 // The low two bits pick the free-price mode and bit 2 is the single-transaction
                 // flag; e.g. 6 gives mode 2 with the flag set.
                 user_price = UserPriceConverter.Values[l & 3];
                 single_trans = (l & 0x04) != 0;
 
-                turnover = Tremol.FP.s2d(s[6]);
-                sales = Tremol.FP.s2d(s[7]);
-                refund = Tremol.FP.s2d(s[8]);
-                refund_qty = Tremol.FP.s2d(s[9]);
+                turnover = FP.s2d(s[6]);
+                sales = FP.s2d(s[7]);
+                refund = FP.s2d(s[8]);
+                refund_qty = FP.s2d(s[9]);
                 z_num = int.Parse(s[10]);
                 // The date must match this exact pattern, otherwise ParseExact throws.
                 z_date = DateTime.ParseExact(s[11], "dd-MM-yyyy HH:mm", 
@@ -213,11 +213,11 @@ namespace FPUser
 
             fp.SendCommand(true, "G{0:00};{1};{2};{3};{4};{5}",
                 number,
-                Tremol.FP.fix_len(name, 20),
+                FP.fix_len(name, 20),
                 tax_group,
                 price,
                 g,
-                Tremol.FP.fix_len (line2, 14));
+                FP.fix_len (line2, 14));
         }
 
         public override void read_all(FormProgress parent, ArrayList res)
@@ -225,7 +225,7 @@ namespace FPUser
             // Inclusive upper bound: count + 1 departments, starting at 0.
             for (Int32 i = 0; i < count + 1; i++)
             {
-                Tremol.FP.ArticleInfo ai = fp.GetSubgroupInfo(i);
+                FP.ArticleInfo ai = fp.GetSubgroupInfo(i);
                 if (parent.f_break)
                 {
                     break;
@@ -250,12 +250,11 @@ namespace FPUser
 
         public override void program_all(FormProgress parent, String[] str)
         {
-            Int32 count = str.Length;
+            Int32 lines = str.Length;
             // Import stops at the shorter of the file and the department range.
-            for (Int32 i = 0; i < this.count + 1 && i < count; i++)
+            for (Int32 i = 0; i < count + 1 && i < lines; i++)
             {
                 String[] val = str[i].Split('\t');
-                Tremol.FP.ArticleInfo st = new Tremol.FP.ArticleInfo();
                 Int32 j = Int32.Parse(val[0]);
                 // Only name and tax group are imported; price and flags in the file are not sent.
                 if (j > 0)
@@ -263,7 +262,7 @@ namespace FPUser
                     fp.SetSubgroupInfo(j, val[1], (val[2].Length == 1) ? val[2][0] : '0');
                 }
                 // Progress uses the department count, not the number of lines in the file.
-                parent.progressBar1.Value = (i * 100) / this.count;
+                parent.progressBar1.Value = (i * 100) / count;
                 Application.DoEvents();
                 if (parent.f_break)
                 {
