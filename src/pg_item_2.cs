@@ -141,7 +141,7 @@ namespace FPUser
 
 #endregion // Data
 
-#region Functioons
+#region Functions
 
         [SuppressMessage("Microsoft.Design", "CA1062:Validate arguments of public methods")]
         public override void read()
@@ -158,7 +158,7 @@ namespace FPUser
                 s = s.PadLeft(13, '0');
             }
             barcode = s;
-            price = Tremol.FP.s2d(res[3]);
+            price = FP.s2d(res[3]);
             // The options byte is read raw with its high bit dropped. Bits 0-1 pick the user
             // price, bits 2-3 the quantity mode, and bit 4 is single transaction. For example, raw
             // 0x95 gives 21, so user price index 1, quantity mode index 1, and single transaction
@@ -171,11 +171,11 @@ namespace FPUser
             tax_group = res[5][0];
             // This mirrors the write in program(): the raw byte with the high bit removed.
             department = fp.last_response_raw[fp.last_response_array_offset[6]] & 127;
-            in_stock = Tremol.FP.s2d(res[13]);
-            turnover = Tremol.FP.s2d(res[7]);
-            sales = Tremol.FP.s2d(res[8]);
-            refund = Tremol.FP.s2d(res[9]);
-            refund_qty = Tremol.FP.s2d(res[10]);
+            in_stock = FP.s2d(res[13]);
+            turnover = FP.s2d(res[7]);
+            sales = FP.s2d(res[8]);
+            refund = FP.s2d(res[9]);
+            refund_qty = FP.s2d(res[10]);
             z_num = int.Parse(res[11]);
             z_date = DateTime.ParseExact(res[12], "dd-MM-yyyy HH:mm", CultureInfo.InvariantCulture);
         }
@@ -191,7 +191,7 @@ namespace FPUser
             string cmd = string.Format(CultureInfo.InvariantCulture,
                 "K{0:00000};#@1+$;{1};{2:F2};{3};{4};\r;{5}", number, FP.fix_len(name, 34), price,
                 user_price[0],
-                tax_group, single_trans != false ? 1 : 0);
+                tax_group, single_trans ? 1 : 0);
 
             byte[] buf = fp.TextEncoding.GetBytes(cmd);
             for (int i = 0; i < buf.Length; i++) {
@@ -234,7 +234,7 @@ namespace FPUser
                 // The percentage is based on count, e.g. i = 49 of 200 gives 25. With count 0 the
                 // loop never runs, so there is no division by zero.
                 parent.progressBar1.Value = ((i + 1) * 100 / count);
-                System.Windows.Forms.Application.DoEvents();
+                Application.DoEvents();
                 // The columns follow grid_cols order. Barcode, user price, stock and count mode
                 // are filled with fixed values, not read from the device.
                 line = string.Format(CultureInfo.InvariantCulture, "{0}\t{1}\t{2}\t{3}\t{4}\t{5}\t{6}\t{7}\t{8}",
@@ -263,7 +263,7 @@ namespace FPUser
                 ai.Subgroup = int.Parse(ss[6]);
                 fp.SetArticleInfo(ai);
                 parent.progressBar1.Value = ((i + 1) * 100 / count);
-                System.Windows.Forms.Application.DoEvents();
+                Application.DoEvents();
                 if (parent.f_break) {
                     break;
                 }
