@@ -327,7 +327,7 @@ namespace FPUser
 
         private void FormGetEJ_Shown(object sender, EventArgs e)
         {
-            if (Program.old_KL == true)
+            if (Program.old_KL)
                 checkBoxBriefEJ.Visible = false;
             // This applies the control dependencies once old_KL has decided the brief box's
             // visibility.

@@ -108,7 +108,7 @@ namespace FPUser
         {
             // Field widths are passed per reply field; the record number is sent zero-padded to
             // four digits, e.g. 7 becomes "0007".
-            String[] r = fp.SendCommandGetArray(new int[] { -1, 26, 16, 13, 13, 30, 1 }, "RR;{0:0000}", (int)number);
+            String[] r = fp.SendCommandGetArray(new int[] { -1, 26, 16, 13, 13, 30, 1 }, "RR;{0:0000}", number);
             name = r[1].TrimEnd(' ');
             person = r[2].TrimEnd(' ');
             vat = r[3].TrimEnd(' ');

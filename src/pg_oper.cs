@@ -67,7 +67,6 @@ namespace FPUser
             Tremol.FP.OperatorInfo u = fp.GetOperatorInfo(number);
             name = u.Name;
             password = u.Password;
-            return;
         }
 
         public override void program()
@@ -75,8 +74,6 @@ namespace FPUser
             // Name and password are sent together, so both are overwritten on every write.
             Tremol.FP.OperatorInfo u = new Tremol.FP.OperatorInfo(number, name, password);
             fp.SetOperatorInfo(u);
-            
-            return;
         }
 
         public override string title()

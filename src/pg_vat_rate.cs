@@ -35,7 +35,7 @@ namespace FPUser
             if (string.IsNullOrWhiteSpace(s)) return "-1.00%";
             decimal res;
             // pri Тремол отнася само точка! 
-            if (!Decimal.TryParse(s.Replace(",", ".").Replace("%", ""), System.Globalization.NumberStyles.Any, CultureInfo.InvariantCulture, out res))
+            if (!Decimal.TryParse(s.Replace(",", ".").Replace("%", ""), NumberStyles.Any, CultureInfo.InvariantCulture, out res))
                 throw new Exception(string.Format("Невалидна стойност: {0}", s));
             // Rounded to two places with midpoints away from zero, so "9,005" becomes "09.01%".
             res = decimal.Round(res, 2, MidpointRounding.AwayFromZero);
