@@ -10,7 +10,7 @@ namespace FPUser
 
 #region op
         [DisplayName("Оператор")]
-        [Category("Допълнителни параметри")]
+        [Category(cat)]
         [TypeConverter(typeof(NumberConverter))]
         [DefaultValue(1)]
         [PropertyOrder(Order = 1)]
@@ -31,7 +31,7 @@ namespace FPUser
 
 #region pwd
         [DisplayName("Парола")]
-        [Category("Допълнителни параметри")]
+        [Category(cat)]
         [DefaultValue("0")]
         [PropertyOrder(Order = 2)]
         public string pwd { get; set; }
@@ -40,7 +40,7 @@ namespace FPUser
 #region currency
         [DisplayName("Валута")]
         [Browsable(false)]
-        [Category("Допълнителни параметри")]
+        [Category(cat)]
         [DefaultValue(_bool_bg.не)]
         [PropertyOrder(Order = 3)]
         public _bool_bg currency { get; set; }
@@ -48,7 +48,7 @@ namespace FPUser
 
 #region print_cash_availability
         [DisplayName("Печат на касова наличност")]
-        [Category("Допълнителни параметри")]
+        [Category(cat)]
         [DefaultValue(_bool_bg.не)]
         [PropertyOrder(Order = 4)]
         public _bool_bg print_cash_availability { get; set; }
@@ -56,7 +56,7 @@ namespace FPUser
 
 #region note
         [DisplayName("Забележка")]
-        [Category("Допълнителни параметри")]
+        [Category(cat)]
         [PropertyOrder(Order = 5)]
         public string note { get; set; }
 #endregion
@@ -81,7 +81,7 @@ namespace FPUser
 
         #region op
         [DisplayName("Оператор")]
-        [Category("Допълнителни параметри")]
+        [Category(cat)]
         [TypeConverter(typeof(NumberConverter))]
         [DefaultValue(1)]
         [PropertyOrder(Order = 1)]
@@ -97,7 +97,7 @@ namespace FPUser
 
         #region pwd
         [DisplayName("Парола")]
-        [Category("Допълнителни параметри")]
+        [Category(cat)]
         [PropertyOrder(Order = 2)]
         public string pwd { get; set; }
         #endregion
